@@ -1,0 +1,13 @@
+namespace Ixlelin.Framework.UI
+{
+	/// <summary>
+	/// A box for a number.
+	/// </summary>
+	public class WebFloatBox : AComponent
+	{
+		public WebFloatBox()
+		{
+			InputType = "number";
+		}
+	}
+}
