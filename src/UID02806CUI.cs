@@ -81,13 +81,13 @@ namespace Ixlelin.UserPanel
 				}
 				else
 				{
-					// With no column chosen the search runs on IV_DMI, but the panel's "column"
-					// slot is set to the lookup text, not to a column name.
+					// With no column chosen the search runs on IV_DMI, and the panel's "column"
+					// slot keeps the empty choice, so a later ACTIVETAB restores no column.
 					_XEventArgs.Data["LOOKUP_DATA"] = _UID02806CV.ZZLookup;
 					_XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "IV_DMI";
 
 					_UID02806CV.ZZPanels["UID02806C", "lookup"] = _UID02806CV.ZZLookup;
-					_UID02806CV.ZZPanels["UID02806C", "column"] = _UID02806CV.ZZLookup;
+					_UID02806CV.ZZPanels["UID02806C", "column"] = _UID02806CV.ZZWebOption;
 				}
 			}
 			else if (cDefined_Code == "PICKUP")
