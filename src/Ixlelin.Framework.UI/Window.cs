@@ -3,6 +3,7 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using Dot.StreamObject;
+using Ixlelin.Framework.DA;
 
 namespace Ixlelin.Framework.UI
 {
@@ -81,7 +82,7 @@ namespace Ixlelin.Framework.UI
 			string cStatus = VIEW_STATUS_CODE == "" ? "VIEW" : VIEW_STATUS_CODE;
 			objTextWriter.Write("<!DOCTYPE html><html lang=\"" + Encode(LOGON_LANG) + "\"><head><meta charset=\"utf-8\"><title>" + Encode(UID_CODE)
 				+ "</title></head><body><form method=\"post\" action=\"" + Encode(_Action) + "\"><div class=\"toolbar\">");
-			foreach (var o in _Toolbar.Where(o => In(cStatus, o.getValue("STATUS_CODE"))))
+			foreach (VContexts o in _Toolbar.Where(o => In(cStatus, o.getValue("STATUS_CODE"))))
 			{
 				objTextWriter.Write(Button(o.getValue("CAPTION"), OnClick(o.getValue("EVENT_ARGS"), o.getValue("EVENT_STATUS"), "")));
 			}
