@@ -101,6 +101,22 @@ public class RuleTests : Screen
 	}
 
 	[Fact]
+	public void GridAndSearchListOnlyTheLinesTheLiveBlockMaySee()
+	{
+		Line("D1", "Open");
+		Line("D2", "Secret", nRight: 90);
+		Sql("UPDATE ZZDATAPERMISSION SET SECURITY_RIGHT = 99 WHERE LOGON_ID = 'ADMIN'");
+		Assert.Equal(2, Rows(Page()));
+		Assert.Equal(1, Rows(Page("ZZLiveBlock=LB0002")));
+		Assert.Equal(0, Rows(Page("ZZLiveBlock=NONE")));
+		StreamContext Trans = OpenTrans();
+		XEventArgs objArgs = new XEventArgs();
+		objArgs.Top = 5;
+		Assert.Equal(new[] { "D1" }, Logic(Trans, "VIEWER").Search(objArgs, new UID02806CE()).Wxf.Rows.Select(o => o["IV_DMI"]));
+		Trans.Close();
+	}
+
+	[Fact]
 	public void VerifyNeedsNameAndAmountAndOnlyUpdateGoesOnPastAMissingKey()
 	{
 		StreamContext Trans = OpenTrans();

@@ -7,6 +7,7 @@ using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.UI;
 using Dot.StreamObject;
+using Ixlelin.Framework.DA;
 using Ixlelin.Framework.Util;
 using Ixlelin.UserPanel;
 using Mono.Data.Sqlite;
@@ -36,6 +37,7 @@ public abstract class Screen
 	{
 		File.Delete(ZZGeneral.DbName());
 		Sql(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "schema.sql")));
+		XLiveManagement.getInstance().DbName = ZZGeneral.DbName();
 	}
 
 	protected static string Sql(string cSql, params object[] oValues)
@@ -98,6 +100,7 @@ public abstract class Screen
 		UID02806CM objLogic = new UID02806CM();
 		objLogic.Trans = Trans;
 		objLogic.ZZLOGON_ID = cLOGON_ID;
+		objLogic.ZZLiveBlock = Sql("SELECT LIVE_BLOCK FROM ZZLIVEBLOCK WHERE LOGON_ID = @p0", cLOGON_ID);
 		objLogic.Initialize();
 		return objLogic;
 	}

@@ -52,6 +52,14 @@ namespace Ixlelin.Framework.Business
 			_Where.Add(Column(cTable + "." + cColumn) + " = " + Parameter(cValue ?? ""));
 		}
 
+		/// <summary>
+		/// Rows of the table whose ZSECURITY_RIGHT is at most nRight.
+		/// </summary>
+		internal void AddRightClause(string cTable, int nRight)
+		{
+			_Where.Add(cTable + ".ZSECURITY_RIGHT <= " + Parameter(nRight));
+		}
+
 		public void Make()
 		{
 			string cColumns = string.Join(", ", AttributeMappings.Select(o => o.TableName + "." + o.ColumnName));
@@ -63,10 +71,10 @@ namespace Ixlelin.Framework.Business
 			SQLStatement += " ORDER BY " + cColumns + (Restrict > 0 ? " LIMIT " + Restrict : "");
 		}
 
-		private string Parameter(string cValue)
+		private string Parameter(object oValue)
 		{
 			string cParameter = "@q" + Trans.Parameters.Count;
-			Trans.Parameters[cParameter] = cValue;
+			Trans.Parameters[cParameter] = oValue;
 			return cParameter;
 		}
 

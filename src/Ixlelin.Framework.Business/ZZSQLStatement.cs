@@ -1,10 +1,12 @@
+using System.Linq;
 using Dot.StreamObject;
 using Ixlelin.Framework.DA;
 
 namespace Ixlelin.Framework.Business
 {
 	/// <summary>
-	/// Loads a query kept as rows of ZZUSQL, its columns in ORDINAL order, into oZZQLite.
+	/// Loads a query kept as rows of ZZUSQL, its columns in ORDINAL order, into oZZQLite, limited
+	/// to the rows of each table that the user of ZZLiveBlock may see (ZZDataPermission).
 	/// </summary>
 	public class ZZSQLStatement
 	{
@@ -29,6 +31,16 @@ namespace Ixlelin.Framework.Business
 				objMapping.ColumnName = o.getValue("COLUMN_NAME");
 				objMapping.Name = objMapping.ColumnName;
 				oZZQLite.AttributeMappings.Add(objMapping);
+			}
+			string cLOGON_ID = XLiveManagement.getInstance()[ZZLiveBlock].getValue("LOGON_ID");
+			foreach (string cTable in oZZQLite.AttributeMappings.Select(o => o.TableName).Distinct())
+			{
+				ZZDataPermission objDataPermission = new ZZDataPermission();
+				objDataPermission.Trans = Trans;
+				objDataPermission.TABLE_NAME = cTable;
+				objDataPermission.ZZLOGON_ID = cLOGON_ID;
+				objDataPermission.DataAccessRight();
+				oZZQLite.AddRightClause(cTable, objDataPermission.ACCESS_AUTH.getInteger("SECURITY_RIGHT"));
 			}
 		}
 	}

@@ -10,7 +10,7 @@ namespace Ixlelin.Framework.UI
 	/// <summary>
 	/// The grid: the rows of the ZZUSQL query USQL_CODE with the where clauses added, PageSize a
 	/// page. Each row picks its record with RETRIEVE;PICKUP and its PK_DATA; the row whose PK_DATA
-	/// is Pointer_Value is marked.
+	/// is Pointer_Value is marked. The rows are those the page's live block may see.
 	/// </summary>
 	public class WebCellsPanel
 	{
@@ -135,6 +135,7 @@ namespace Ixlelin.Framework.UI
 				_Statement = new ZZSQLStatement();
 				_Statement.Trans = Trans;
 				_Statement.UID_CODE = UID_CODE;
+				_Statement.ZZLiveBlock = Util.ZZGeneral.XRequest("ZZLiveBlock");
 				_Statement.Restrict = (VIEW_STATUS.getInteger("PAGE") + 1) * PageSize + 1;
 				_Statement.Process(USQL_CODE);
 			}
