@@ -136,7 +136,7 @@ namespace Ixlelin.UserPanel {
     	objQLite.Make();
     	QueryRows objRows = new QueryRows(this.Trans);
     	objRows.CommandText = objQLite.SQLStatement;
-    	objRows.Top = 10;
+    	objRows.Top = ZSQL.Restrict;
     	objRows.Open();
 
     	Wxf objWxf = new Wxf();

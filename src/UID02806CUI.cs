@@ -271,7 +271,7 @@ namespace Ixlelin.UserPanel
 
 		/// <summary>
 		/// Opens a writable transaction, shares it with the business object and runs the event
-		/// dispatch. Any exception rolls back, and Close runs in every case.
+		/// dispatch. Any exception rolls back, and Close runs whenever the transaction was opened.
 		/// </summary>
 		public override void Process()
 		{
@@ -292,8 +292,8 @@ namespace Ixlelin.UserPanel
 			}
 			catch (LogisticException pExc)
 			{
-				// Only LogisticException is added to the view's exceptions; other exceptions are
-				// only traced.
+				// A LogisticException is added to the view's exceptions as it is; any other
+				// exception is shown by its message.
 				_UID02806CV.Exceptions.Add(pExc);
 
 				ZZTrace.Error(ZFILE_NAME, pExc);
@@ -312,6 +312,7 @@ namespace Ixlelin.UserPanel
 			}
 			catch (Exception pExc)
 			{
+				_UID02806CV.Exceptions.Add(new LogisticException("UID02806C", pExc.Message));
 				ZZTrace.Error(ZFILE_NAME, pExc);
 
 				try
@@ -319,13 +320,14 @@ namespace Ixlelin.UserPanel
 					this.Trans.RollBack();
 				}
 
-				catch (Exception)
+				catch (Exception pExc2)
 				{
+					ZZTrace.Error(ZFILE_NAME, pExc2);
 				}
 			}
 			finally
 			{
-				this.Trans.Close();
+				this.Trans?.Close();
 				ZZTrace.Debug(ZFILE_NAME, "Finally");
 			}
 		}

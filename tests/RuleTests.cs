@@ -162,6 +162,10 @@ public class RuleTests : Screen
 		Line("D1", "Bolt");
 		Line("D2", "Nut");
 		Line("D3", "Nutmeg");
+		for (int i = 0; i < 9; i++)
+		{
+			Line("E" + i, "Nut");
+		}
 		StreamContext Trans = OpenTrans();
 		XEventArgs objArgs = new XEventArgs();
 		objArgs.Top = 1;
@@ -171,6 +175,8 @@ public class RuleTests : Screen
 		objArgs.Data["T1"] = "IVRMITM.MITEM_NAME01";
 		objArgs.Data["V1"] = "nut";
 		Assert.Equal(new[] { "D2", "D3" }, Logic(Trans).Search(objArgs, new UID02806CE()).Wxf.Rows.Select(o => o["IV_DMI"]));
+		objArgs.Top = 10;
+		Assert.Equal(11, Logic(Trans).Search(objArgs, new UID02806CE()).Wxf.Rows.Count);
 		UID02806CE objEntity = Logic(Trans, "NOBODY").Search(objArgs, new UID02806CE());
 		Assert.Equal("NotAccessRight", objEntity.Exceptions.Single().Logistic);
 		Assert.Empty(objEntity.Wxf.Rows);
